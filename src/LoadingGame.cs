@@ -74,6 +74,7 @@ public class LoadingGame : MonoBehaviour
         yield return new WaitForSeconds(2);
         AdPanel.SetActive(true);
         yield return new WaitForSeconds(1f);
+        AdsManager.Instance.ShowAdOnLoading();
         yield return new WaitForSeconds(2);
         AdPanel.SetActive(false);
         Application.LoadLevel("MainMenu");

@@ -1,3 +1,4 @@
+using DG.Tweening;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -77,10 +78,15 @@ public class MainSceneManager : MonoBehaviour
 
     public void SetActiveTrueWithScale(GameObject gameObject)
     {
+        gameObject.SetActive(true);
+        gameObject.transform.localScale = Vector3.zero;
+        gameObject.transform.DOScale(Vector3.one, 0.1f);
     }
 
     public void SetActiveFalseWithScale(GameObject gameObject)
     {
+        gameObject.transform.DOScale(Vector3.zero, 0.1f);
+        StartCoroutine(DisableObject(gameObject));
     }
 
     IEnumerator DisableObject(GameObject disableobject)

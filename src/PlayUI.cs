@@ -127,11 +127,12 @@ public class PlayUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Called after a rewarded fail ad; the 1 s Invoke uses scaled time, so Time.timeScale must be
-    /// above 0 for Nexxxt to run.
+    /// Called after a rewarded fail ad; the fail screen has stopped time and the 1 s Invoke uses
+    /// scaled time, so time runs again before Nexxxt is invoked.
     /// </summary>
     public void RespawnPlayer()
     {
+        Time.timeScale = 1;
         Invoke("Nexxxt", 1f);
     }
 

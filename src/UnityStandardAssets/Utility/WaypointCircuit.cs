@@ -8,6 +8,9 @@ namespace UnityStandardAssets.Utility
         // A simple struct for keeping track of position / direction on the spline:
         public partial struct RoutePoint
         {
+            public Vector3 position;
+            public Vector3 direction;
+
             /// <summary>
             /// Direction is stored as passed; nothing here normalises it.
             /// </summary>
