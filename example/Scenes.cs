@@ -152,6 +152,7 @@ public static class Scenes
     {
         GameObject child = new GameObject(name, typeof(RectTransform));
         child.transform.parent = parent.transform;
+        child.transform.localPosition = Vector3.zero;
         return child;
     }
 

@@ -35,6 +35,9 @@ public abstract class GameTest : IDisposable
         return output.ToString().Substring(from);
     }
 
+    /// <summary>All that the game printed since the test began.</summary>
+    protected string Printed => output.ToString();
+
     /// <summary>Quits and starts the game again on the same prefs file.</summary>
     protected void Restart()
     {
