@@ -36,7 +36,6 @@ public class SoundManager : MonoBehaviour
     void Start()
     {
         Mixer.SetFloat(GameUtils.SOUND_VOLUME, PlayerPrefs.GetFloat(GameUtils.SOUND_VOLUME, 0f));
-        BackgroundLoop.Play();
     }
 
     public void PlayButtonClickSound()

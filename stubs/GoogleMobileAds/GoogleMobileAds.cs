@@ -21,6 +21,9 @@ namespace GoogleMobileAds.Api
             LastRequest = request;
             return !FailLoads;
         }
+
+        /// <summary>How a shown ad was asked for: " (non-personalised)" when npa is 1.</summary>
+        internal static string Kind(AdRequest request) => request.Extras.GetValueOrDefault("npa") == "1" ? " (non-personalised)" : "";
     }
 
     public class AdRequest
@@ -57,6 +60,7 @@ namespace GoogleMobileAds.Api
     {
         readonly AdSize size;
         readonly AdPosition position;
+        AdRequest request;
         bool loaded;
 
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
@@ -65,11 +69,11 @@ namespace GoogleMobileAds.Api
             this.position = position;
         }
 
-        public void LoadAd(AdRequest request) => loaded = MobileAds.Load(request);
+        public void LoadAd(AdRequest request) => loaded = MobileAds.Load(this.request = request);
 
         public void Show()
         {
-            if (loaded) Console.WriteLine("[ad] banner " + size + " at " + position);
+            if (loaded) Console.WriteLine("[ad] banner " + size + " at " + position + MobileAds.Kind(request));
         }
 
         public void Hide() => Console.WriteLine("[ad] banner hidden");
@@ -79,11 +83,12 @@ namespace GoogleMobileAds.Api
 
     public class InterstitialAd
     {
+        AdRequest request;
         bool loaded;
 
         public InterstitialAd(string adUnitId) { }
 
-        public void LoadAd(AdRequest request) => loaded = MobileAds.Load(request);
+        public void LoadAd(AdRequest request) => loaded = MobileAds.Load(this.request = request);
 
         public bool IsLoaded() => loaded;
 
@@ -91,12 +96,13 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
-            Console.WriteLine("[ad] interstitial");
+            Console.WriteLine("[ad] interstitial" + MobileAds.Kind(request));
         }
     }
 
     public class RewardBasedVideoAd
     {
+        AdRequest request;
         bool loaded;
 
         public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
@@ -114,7 +120,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = MobileAds.Load(request);
+            loaded = MobileAds.Load(this.request = request);
             if (loaded) OnAdLoaded?.Invoke(this, EventArgs.Empty);
             else OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
         }
@@ -125,7 +131,7 @@ namespace GoogleMobileAds.Api
         {
             if (!loaded) return;
             loaded = false;
-            Console.WriteLine("[ad] rewarded video");
+            Console.WriteLine("[ad] rewarded video" + MobileAds.Kind(request));
             OnAdOpening?.Invoke(this, EventArgs.Empty);
             OnAdStarted?.Invoke(this, EventArgs.Empty);
             OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 1 });
