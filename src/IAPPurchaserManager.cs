@@ -106,11 +106,6 @@ public class IAPPurchaserManager : MonoBehaviour, IStoreListener
         storeController = controller;
     }
 
-    public void OnInitializeFailed(InitializationFailureReason error)
-    {
-        Debug.Log("Store not started: " + error);
-    }
-
     public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
     {
         string id = args.purchasedProduct.definition.id;

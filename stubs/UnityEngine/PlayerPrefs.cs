@@ -50,8 +50,6 @@ namespace UnityEngine
             File.WriteAllLines(FilePath, lines);
         }
 
-        public static void DeleteAll() => Values.Clear();
-
         public static bool HasKey(string key) => Values.ContainsKey(key);
 
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue;

@@ -22,15 +22,9 @@ namespace UnityEngine.Purchasing
         PaymentDeclined
     }
 
-    public enum InitializationFailureReason
-    {
-        PurchasingUnavailable
-    }
-
     public interface IStoreListener
     {
         void OnInitialized(IStoreController controller);
-        void OnInitializeFailed(InitializationFailureReason error);
         PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs e);
         void OnPurchaseFailed(Product product, PurchaseFailureReason reason);
     }
@@ -44,7 +38,6 @@ namespace UnityEngine.Purchasing
     public class ProductDefinition
     {
         public string id { get; internal set; }
-        public ProductType type { get; internal set; }
     }
 
     public class ProductMetadata
@@ -81,7 +74,6 @@ namespace UnityEngine.Purchasing
         {
             Product p = new Product();
             p.definition.id = id;
-            p.definition.type = type;
             products.all.Add(p);
             return this;
         }
