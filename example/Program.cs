@@ -41,10 +41,11 @@ public static class Program
             case "quit":
                 return false;
             case "wait":
-                Engine.RunSeconds(float.Parse(argument, CultureInfo.InvariantCulture));
+                if (Number(argument, out float seconds)) Engine.RunSeconds(seconds);
                 break;
             case "mouse":
-                Input.SetMouse(argument != null, argument == null ? 0 : float.Parse(argument, CultureInfo.InvariantCulture));
+                if (argument == null) Input.SetMouse(false, 0);
+                else if (Number(argument, out float dx)) Input.SetMouse(true, dx);
                 break;
             case "enter":
                 Enter(argument);
@@ -57,6 +58,13 @@ public static class Program
                 break;
         }
         return true;
+    }
+
+    static bool Number(string argument, out float value)
+    {
+        if (float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out value)) return true;
+        Console.WriteLine("[error] not a number: " + argument);
+        return false;
     }
 
     /// <summary>What a button does: calls the public method of the scene's active component.</summary>
@@ -77,9 +85,16 @@ public static class Program
             Console.WriteLine("[error] " + type.Name + " has no public method " + parts[1] + (argument == null ? "()" : "(argument)"));
             return;
         }
-        ParameterInfo[] parameters = method.GetParameters();
-        object[] args = parameters.Length == 0 ? new object[0]
-            : new[] { parameters[0].ParameterType == typeof(int) ? int.Parse(argument, CultureInfo.InvariantCulture) : parameters[0].ParameterType == typeof(string) ? argument : (object)null };
+        Type parameter = method.GetParameters().Length == 0 ? null : method.GetParameters()[0].ParameterType;
+        object value = parameter == typeof(string) ? argument
+            : parameter == typeof(GameObject) ? Engine.Find(argument)
+            : parameter == typeof(int) && int.TryParse(argument, NumberStyles.Integer, CultureInfo.InvariantCulture, out int number) ? number : (object)null;
+        if (value == null && (parameter == typeof(int) || parameter == typeof(GameObject)))
+        {
+            Console.WriteLine("[error] " + type.Name + "." + method.Name + " takes " + (parameter == typeof(int) ? "a whole number" : "the name of an object") + ", not " + argument);
+            return;
+        }
+        object[] args = parameter == null ? new object[0] : new[] { value };
         try
         {
             method.Invoke(target, args);
@@ -99,7 +114,7 @@ public static class Program
         Player bus = (Player)UnityEngine.Object.FindObjectOfType(typeof(Player));
         GameObject tagged = GameObject.FindWithTag(tag);
         Collider trigger = tagged == null ? null : tagged.GetComponent<Collider>();
-        if (bus == null || trigger == null)
+        if (bus == null || trigger == null || !trigger.enabled)
         {
             Console.WriteLine("[error] no bus or no active trigger tagged " + tag);
             return;

@@ -104,6 +104,7 @@ public class GamePlayTests : GameTest
         Assert.Contains("RespawnPoint", Run("enter RespawnPoint"));
         Assert.Same(Find("RespawnPoint"), Player.Instance.RespawnPoint);
         Assert.False(Find("RespawnPoint").GetComponent<BoxCollider>().enabled);
+        Assert.Contains("[error] no bus or no active trigger tagged RespawnPoint", Run("enter RespawnPoint"));
         Run("PlayUI.OnRespawnButtonClick");
         Assert.Equal(Find("RespawnPoint").transform.position + new Vector3(0, 4, 0), BusPosition);
     }

@@ -43,7 +43,7 @@ public class ScreenTests : GameTest
         Assert.InRange(Find("ModeSelectionPanel").transform.localScale.x, 0, 0.5f);
         Run("wait 0.2");
         Assert.Equal(1, Find("ModeSelectionPanel").transform.localScale.x);
-        MainSceneManager.Instance.SetActiveFalseWithScale(Find("ModeSelectionPanel"));
+        Run("MainSceneManager.SetActiveFalseWithScale ModeSelectionPanel");
         Run("wait 0.2");
         Assert.False(Active("ModeSelectionPanel"));
         Assert.Equal(0, Find("ModeSelectionPanel").transform.localScale.x);
