@@ -240,6 +240,10 @@ public class AdsManager : MonoBehaviour
     }
     public void InitInterstitial()
     {
+        if (AdmobInterstitial != null)
+        {
+            AdmobInterstitial.Destroy();
+        }
         AdmobInterstitial = new InterstitialAd(InterstitialAdId);
 
         AdRequest request;

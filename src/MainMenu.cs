@@ -131,8 +131,7 @@ public class MainMenu : MonoBehaviour
     {
         SelectedIndex = GameManager.Instance.SelectedBusIndex;
         GameManager.Instance.SelectedBike = GameManager.Instance.BikesDataList[SelectedIndex] as VehicleItem;
-        // Hides only the first three buses; a fourth bus in Buses would stay visible.
-        for(int i = 0; i < 3; i++)
+        for(int i = 0; i < Buses.Count; i++)
         {
             Buses[i].SetActive(false);
         }
@@ -401,8 +400,8 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Finds the first locked level. The level before it gets the glow and becomes the default
-    /// level to play; if every level is unlocked, that is the last one.
+    /// Finds the first locked level. The level before it alone gets the glow and becomes the
+    /// default level to play; if every level is unlocked, that is the last one.
     /// </summary>
     void GetMaxLevelUnlockedIndex()
     {
@@ -415,6 +414,10 @@ public class MainMenu : MonoBehaviour
             }
         }
         MaxLevelUnlockedIndex = i - 1;
+        for (i = 0; i < LevelButtonGlow.Length; i++)
+        {
+            LevelButtonGlow[i].SetActive(false);
+        }
         LevelButtonGlow[MaxLevelUnlockedIndex].SetActive(true);
         GameManager.Instance.SelectedImpossibleTrackLevel = (GameManager.Instance.ImpossibleTracksLevelsDataList[MaxLevelUnlockedIndex] as LevelItem);
     }

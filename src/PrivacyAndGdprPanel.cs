@@ -9,6 +9,7 @@ public class PrivacyAndGdprPanel : MonoBehaviour
     public void OpenPrivacyPanel()
     {
         PrivacyAndGdprPanelObj.SetActive(true);
+        PrivacyAndGdprPanelObj.transform.localScale = Vector3.one;
     }
 
     public void ClosePrivacyPanel()

@@ -33,6 +33,8 @@ public class LoadingTests : GameTest
         Run("PrivacyAndGdprPanel.RelevantOrIrrelevantAds ShowRelevant");
         Assert.Equal("ShowRelevant", PlayerPrefs.GetString("Gdpr"));
         Assert.Equal(0, Find("PrivacyPolicyPanel").transform.localScale.x);
+        Run("PrivacyAndGdprPanel.OpenPrivacyPanel");
+        Assert.Equal(1, Find("PrivacyPolicyPanel").transform.localScale.x);
         Run("PrivacyAndGdprPanel.RelevantOrIrrelevantAds Other");
         Assert.Equal("ShowIrrelevant", PlayerPrefs.GetString("Gdpr"));
     }
