@@ -97,7 +97,7 @@ public class PlayUI : MonoBehaviour
         AdsManager.Instance.ShowAdsOnGameOver();
         yield return new WaitForSeconds(1f);
         AdPanel.SetActive(false);
-        // Time is fully stopped on fail; Nexxxt or a scene change sets it back to 1.
+        // Time is fully stopped on fail; Revive or a scene change sets it back to 1.
         Time.timeScale = 0;
     }
 
@@ -128,12 +128,12 @@ public class PlayUI : MonoBehaviour
 
     /// <summary>
     /// Called after a rewarded fail ad; the fail screen has stopped time and the 1 s Invoke uses
-    /// scaled time, so time runs again before Nexxxt is invoked.
+    /// scaled time, so time runs again before Revive is invoked.
     /// </summary>
     public void RespawnPlayer()
     {
         Time.timeScale = 1;
-        Invoke("Nexxxt", 1f);
+        Invoke("Revive", 1f);
     }
 
     public void OnRespawnButtonClick()
@@ -145,7 +145,7 @@ public class PlayUI : MonoBehaviour
         SoundManager.Instance.PlayButtonClickSound();
     }
 
-    void Nexxxt()
+    void Revive()
     {
         Player.Instance.Respawn();
         PlayPanel.SetActive(true);
