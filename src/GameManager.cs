@@ -20,10 +20,10 @@ public class GameManager : MonoBehaviour
         }
     }
 
-    public ArrayList BikesDataList;
+    public ArrayList BusesDataList;
     public ArrayList ImpossibleTracksLevelsDataList;
     public ArrayList OffroadTracksLevelsDataList;
-    public VehicleItem SelectedBike;
+    public VehicleItem SelectedBus;
     public LevelItem SelectedImpossibleTrackLevel;
     public LevelItem SelectedOffroadTrackLevel;
     public int Currency;
@@ -53,10 +53,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void LoadData()
     {
-        BikesDataList = DataProvider.GetVehiclesDataList();
-        foreach (VehicleItem bike in BikesDataList)
+        BusesDataList = DataProvider.GetVehiclesDataList();
+        foreach (VehicleItem bus in BusesDataList)
         {
-            bike.IsLocked = PlayerPrefs.GetInt(bike.Name + GameUtils.TAG_IS_LOCKED, bike.IsLocked ? 1 : 0) == 1;
+            bus.IsLocked = PlayerPrefs.GetInt(bus.Name + GameUtils.TAG_IS_LOCKED, bus.IsLocked ? 1 : 0) == 1;
         }
         ImpossibleTracksLevelsDataList = LoadLevels(DataProvider.GetImpossibleTracksLevelsDataList());
         OffroadTracksLevelsDataList = LoadLevels(DataProvider.GetOffroadTracksLevelsDataList());
@@ -67,7 +67,7 @@ public class GameManager : MonoBehaviour
         }
         Currency = PlayerPrefs.GetInt(GameUtils.TAG_CURRENCY);
         SelectedBusIndex = PlayerPrefs.GetInt(GameUtils.SELECTED_BIKE, 0);
-        SelectedBike = BikesDataList[SelectedBusIndex] as VehicleItem;
+        SelectedBus = BusesDataList[SelectedBusIndex] as VehicleItem;
     }
 
     ArrayList LoadLevels(ArrayList levels)
@@ -91,14 +91,14 @@ public class GameManager : MonoBehaviour
         IsCurrencyUpdated = true;
     }
 
-    public void UpdateSelectedBikeIndex(int index)
+    public void UpdateSelectedBusIndex(int index)
     {
         SelectedBusIndex = index;
         PlayerPrefs.SetInt(GameUtils.SELECTED_BIKE, index);
         PlayerPrefs.Save();
     }
 
-    public void UpdateTotalBikes()
+    public void UpdateTotalBuses()
     {
         AddOne(GameUtils.TOTAL_BIKES);
     }

@@ -66,7 +66,7 @@ public class MainMenu : MonoBehaviour
 
 
     /// <summary>
-    /// Index into Buses and GameManager.Instance.BikesDataList; the two lists must stay in the same
+    /// Index into Buses and GameManager.Instance.BusesDataList; the two lists must stay in the same
     /// order.
     /// </summary>
     int SelectedIndex = 0;
@@ -130,7 +130,7 @@ public class MainMenu : MonoBehaviour
     private void SetViewContents()
     {
         SelectedIndex = GameManager.Instance.SelectedBusIndex;
-        GameManager.Instance.SelectedBike = GameManager.Instance.BikesDataList[SelectedIndex] as VehicleItem;
+        GameManager.Instance.SelectedBus = GameManager.Instance.BusesDataList[SelectedIndex] as VehicleItem;
         for(int i = 0; i < Buses.Count; i++)
         {
             Buses[i].SetActive(false);
@@ -145,27 +145,27 @@ public class MainMenu : MonoBehaviour
     {
         Buses[SelectedIndex].SetActive(true);
 
-        PowerBar.fillAmount = GameManager.Instance.SelectedBike.Power;
+        PowerBar.fillAmount = GameManager.Instance.SelectedBus.Power;
         PowerText.text = "" + Mathf.Floor(PowerBar.fillAmount * 100) + "%";
-        SuspensionBar.fillAmount = GameManager.Instance.SelectedBike.Suspension;
+        SuspensionBar.fillAmount = GameManager.Instance.SelectedBus.Suspension;
         SuspensionText.text = "" + Mathf.Floor(SuspensionBar.fillAmount * 100) + "%";
-        BrakeBar.fillAmount = GameManager.Instance.SelectedBike.Brakes;
+        BrakeBar.fillAmount = GameManager.Instance.SelectedBus.Brakes;
         BrakesText.text = "" + Mathf.Floor(BrakeBar.fillAmount * 100) + "%";
-        NosBar.fillAmount = GameManager.Instance.SelectedBike.Nos;
+        NosBar.fillAmount = GameManager.Instance.SelectedBus.Nos;
         NosText.text = "" +Mathf.Floor( NosBar.fillAmount * 100) + "%";
         // A locked bus hides the bottom bar and shows its price; only an unlocked bus is saved as
         // the selection.
-        if (GameManager.Instance.SelectedBike.IsLocked == true)
+        if (GameManager.Instance.SelectedBus.IsLocked == true)
         {
             BottomBar.SetActive(false);
-            PriceText.text =  "" +GameManager.Instance.SelectedBike.Price;
+            PriceText.text =  "" +GameManager.Instance.SelectedBus.Price;
             BusLockPanel.SetActive(true);
         }
         else
         {
             BottomBar.SetActive(true);
             BusLockPanel.SetActive(false);
-            GameManager.Instance.UpdateSelectedBikeIndex(SelectedIndex);
+            GameManager.Instance.UpdateSelectedBusIndex(SelectedIndex);
         }
     }
     void HideCarOnStand()
@@ -182,13 +182,13 @@ public class MainMenu : MonoBehaviour
     private void UpdateSelectedIndex(int value)
     {
         SelectedIndex += value;
-        if (SelectedIndex >= (GameManager.Instance.BikesDataList).Count)
+        if (SelectedIndex >= (GameManager.Instance.BusesDataList).Count)
         {
             SelectedIndex = 0;
         }
         else if (SelectedIndex < 0)
         {
-            SelectedIndex = (GameManager.Instance.BikesDataList).Count - 1;
+            SelectedIndex = (GameManager.Instance.BusesDataList).Count - 1;
         }
     }
     /// <summary>
@@ -340,18 +340,18 @@ public class MainMenu : MonoBehaviour
     public void OnBuyButtonClicked()
     {
         SoundManager.Instance.PlayButtonClickSound();
-        if (GameManager.Instance.SelectedBike.IsLocked == true)
+        if (GameManager.Instance.SelectedBus.IsLocked == true)
         {
-            if (GameManager.Instance.Currency >= GameManager.Instance.SelectedBike.Price)
+            if (GameManager.Instance.Currency >= GameManager.Instance.SelectedBus.Price)
             {
                 // Saved as 0 under the bus name plus "IsLocked", so the unlock is kept across
                 // sessions.
-                PlayerPrefs.SetInt(GameManager.Instance.SelectedBike.Name + "IsLocked", 0);
+                PlayerPrefs.SetInt(GameManager.Instance.SelectedBus.Name + "IsLocked", 0);
                 PlayerPrefs.Save();
-                GameManager.Instance.SelectedBike.IsLocked = false;
-                GameManager.Instance.UpdateCurrencyStatus(-GameManager.Instance.SelectedBike.Price);
-                GameManager.Instance.UpdateSelectedBikeIndex(SelectedIndex);
-                GameManager.Instance.UpdateTotalBikes();
+                GameManager.Instance.SelectedBus.IsLocked = false;
+                GameManager.Instance.UpdateCurrencyStatus(-GameManager.Instance.SelectedBus.Price);
+                GameManager.Instance.UpdateSelectedBusIndex(SelectedIndex);
+                GameManager.Instance.UpdateTotalBuses();
                 CoinsText.text = "" + (PlayerPrefs.GetInt("Curreny"));
                 BottomBar.SetActive(true);
                 BusLockPanel.SetActive(false);
@@ -369,7 +369,7 @@ public class MainMenu : MonoBehaviour
     {
         HideCarOnStand();
         UpdateSelectedIndex(-1);
-        GameManager.Instance.SelectedBike = GameManager.Instance.BikesDataList[SelectedIndex] as VehicleItem;
+        GameManager.Instance.SelectedBus = GameManager.Instance.BusesDataList[SelectedIndex] as VehicleItem;
         ShowCarOnStand();
         SoundManager.Instance.PlayButtonClickSound();
     }
@@ -378,7 +378,7 @@ public class MainMenu : MonoBehaviour
     {
         HideCarOnStand();
         UpdateSelectedIndex(1);
-        GameManager.Instance.SelectedBike = GameManager.Instance.BikesDataList[SelectedIndex] as VehicleItem;
+        GameManager.Instance.SelectedBus = GameManager.Instance.BusesDataList[SelectedIndex] as VehicleItem;
         ShowCarOnStand();
         SoundManager.Instance.PlayButtonClickSound();
     }

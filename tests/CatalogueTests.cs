@@ -8,11 +8,11 @@ public class CatalogueTests : GameTest
     public void J24_GameManager_holds_the_catalogues_with_saved_locks_and_stars()
     {
         GameManager game = GameManager.Instance;
-        Assert.Equal(3, game.BikesDataList.Count);
+        Assert.Equal(3, game.BusesDataList.Count);
         Assert.Equal(20, game.ImpossibleTracksLevelsDataList.Count);
         Assert.Equal(10, game.OffroadTracksLevelsDataList.Count);
         Assert.Equal(GameUtils.START_CURRENCY, game.Currency);
-        Assert.Equal("Bus1", game.SelectedBike.Name);
+        Assert.Equal("Bus1", game.SelectedBus.Name);
         Assert.True((game.ImpossibleTracksLevelsDataList[1] as LevelItem).IsLocked);
 
         PlayerPrefs.SetInt("Bus2" + GameUtils.TAG_IS_LOCKED, 0);
@@ -23,8 +23,8 @@ public class CatalogueTests : GameTest
         Restart();
 
         game = GameManager.Instance;
-        Assert.False((game.BikesDataList[1] as VehicleItem).IsLocked);
-        Assert.True((game.BikesDataList[2] as VehicleItem).IsLocked);
+        Assert.False((game.BusesDataList[1] as VehicleItem).IsLocked);
+        Assert.True((game.BusesDataList[2] as VehicleItem).IsLocked);
         Assert.False((game.ImpossibleTracksLevelsDataList[1] as LevelItem).IsLocked);
         Assert.Equal(3, (game.ImpossibleTracksLevelsDataList[0] as LevelItem).EarnedStars);
         Assert.Equal(40, game.Currency);

@@ -25,7 +25,7 @@ public class GamePlayTests : GameTest
         Assert.Same(SoundManager.Instance.GameSound, Find("Engine Sound").GetComponent<AudioSource>().outputAudioMixerGroup);
 
         Run("PlayUI.OnGarageButtonClick", "wait 5.1", "MainMenu.OnRightArrowButtonClicked");
-        GameManager.Instance.UpdateSelectedBikeIndex(1);
+        GameManager.Instance.UpdateSelectedBusIndex(1);
         Play(3);
         Assert.Same(Find("Bus2"), Player.Instance.gameObject);
         Assert.Equal(Find("StartPosition3").transform.position, BusPosition);

@@ -62,7 +62,7 @@ public class MainMenuTests : GameTest
     {
         Run("MainMenu.OnRightArrowButtonClicked", "MainMenu.OnBuyButtonClicked", "wait 1");
         Assert.Equal(300, Y("NotEnoughCashNotification"));
-        Assert.True(GameManager.Instance.SelectedBike.IsLocked);
+        Assert.True(GameManager.Instance.SelectedBus.IsLocked);
         Assert.Equal("100", Text("CoinsText"));
 
         PlayerPrefs.SetInt(GameUtils.TAG_CURRENCY, 6000);
@@ -77,7 +77,7 @@ public class MainMenuTests : GameTest
         Restart();
         Run("wait 5.1");
         Assert.True(Find("Bus2").activeSelf);
-        Assert.False(GameManager.Instance.SelectedBike.IsLocked);
+        Assert.False(GameManager.Instance.SelectedBus.IsLocked);
         Assert.Equal(1000, GameManager.Instance.Currency);
     }
 
