@@ -413,9 +413,6 @@ public class AdsManager : MonoBehaviour
 	/// </summary>
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
 	{
-		string type = args.Type;
-		double amount = args.Amount;
-
         if(SceneManager.GetActiveScene().name== "MainMenu")
         {
             GameManager.Instance.UpdateCurrencyStatus(100);
