@@ -415,7 +415,7 @@ public class AdsManager : MonoBehaviour
 	{
         if(SceneManager.GetActiveScene().name== "MainMenu")
         {
-            GameManager.Instance.UpdateCurrencyStatus(100);
+            GameManager.Instance.UpdateCurrencyStatus(GameUtils.VIDEO_AD_REWARD);
             MainMenu.Instance.ShowNotificationMsgFromTop(MainMenu.Instance.EarnedCashNotification);
             GameManager.Instance.rewardedVideoCount++;
             

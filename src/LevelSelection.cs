@@ -103,7 +103,7 @@ public class LevelSelection : MonoBehaviour
         // were saved for it.
         if (!(GameManager.Instance.OffroadTracksLevelsDataList[1] as LevelItem).IsLocked)
         {
-            for (int j = 0; j < 3; j++)
+            for (int j = 0; j < GameUtils.MAX_STARS_TO_EARN; j++)
             {
                 OffroadLevels[0].transform.Find("StarBase").transform.GetChild(j).gameObject.SetActive(true);
             }

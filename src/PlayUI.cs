@@ -273,8 +273,8 @@ public class PlayUI : MonoBehaviour
     void SaveGameStatusInImpossibleLevels()
     {
         NextLevelIndex = System.Convert.ToInt32(GameManager.Instance.SelectedImpossibleTrackLevel.Id);
-        GameManager.Instance.SelectedImpossibleTrackLevel.EarnedStars = 3;
-        PlayerPrefs.SetInt(GameManager.Instance.SelectedImpossibleTrackLevel.Name + "EarnedStars", 3);
+        GameManager.Instance.SelectedImpossibleTrackLevel.EarnedStars = GameUtils.MAX_STARS_TO_EARN;
+        PlayerPrefs.SetInt(GameManager.Instance.SelectedImpossibleTrackLevel.Name + "EarnedStars", GameUtils.MAX_STARS_TO_EARN);
         Debug.Log(NextLevelIndex + "NextLevel");
         if (NextLevelIndex < GameManager.Instance.ImpossibleTracksLevelsDataList.Count)
         {
