@@ -5,7 +5,7 @@ using Xunit;
 public class CatalogueTests : GameTest
 {
     [Fact]
-    public void J24_GameManager_holds_the_catalogues_with_saved_locks_and_stars()
+    public void GameManager_holds_the_catalogues_with_saved_locks_and_stars()
     {
         GameManager game = GameManager.Instance;
         Assert.Equal(3, game.BusesDataList.Count);

@@ -10,7 +10,7 @@ public class GamePlayTests : GameTest
     static Vector3 BusPosition => Player.Instance.transform.position;
 
     [Fact]
-    public void J13_the_level_and_bus_start_with_the_level_sky_light_and_rain()
+    public void the_level_and_bus_start_with_the_level_sky_light_and_rain()
     {
         Play(1);
         Assert.True(Find("Level1").activeSelf);
@@ -37,7 +37,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J14_the_finish_pays_saves_stars_and_unlocks_the_next_level_once()
+    public void the_finish_pays_saves_stars_and_unlocks_the_next_level_once()
     {
         Play(1);
         Run("enter LevelComplete");
@@ -65,7 +65,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J14_the_last_level_has_no_next_level_to_unlock()
+    public void the_last_level_has_no_next_level_to_unlock()
     {
         Play(20);
         Assert.Contains("20NextLevel", Run("enter LevelComplete"));
@@ -74,7 +74,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J15_J16_a_fail_freezes_the_bus_and_a_rewarded_video_revives_it()
+    public void a_fail_freezes_the_bus_and_a_rewarded_video_revives_it()
     {
         Play(2);
         Run("enter GameOver");
@@ -98,7 +98,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J17_a_checkpoint_is_taken_once_and_the_respawn_button_lifts_the_bus_above_it()
+    public void a_checkpoint_is_taken_once_and_the_respawn_button_lifts_the_bus_above_it()
     {
         Play(1);
         Assert.Contains("RespawnPoint", Run("enter RespawnPoint"));
@@ -110,7 +110,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J18_pause_resume_replay_garage_and_next_level()
+    public void pause_resume_replay_garage_and_next_level()
     {
         Play(1);
         Run("PlayUI.OnPauseButtonClick");
@@ -131,7 +131,7 @@ public class GamePlayTests : GameTest
     }
 
     [Fact]
-    public void J19_headlights_camera_controls_and_horn_toggle()
+    public void headlights_camera_controls_and_horn_toggle()
     {
         Play(1);
         Run("PlayUI.OnHeadlightsButtonClicked");

@@ -5,7 +5,7 @@ using Xunit;
 public class LoadingTests : GameTest
 {
     [Fact]
-    public void J1_first_start_asks_consent_then_loads_the_main_menu_and_a_later_start_skips_it()
+    public void first_start_asks_consent_then_loads_the_main_menu_and_a_later_start_skips_it()
     {
         Assert.True(Find("GdprPanel").activeSelf);
         string printed = Run("LoadingGame.RelevantOrIrrelevantAds ShowIrrelevant");
@@ -23,7 +23,7 @@ public class LoadingTests : GameTest
     }
 
     [Fact]
-    public void J2_privacy_links_open_and_the_privacy_panel_saves_a_choice_and_closes()
+    public void privacy_links_open_and_the_privacy_panel_saves_a_choice_and_closes()
     {
         Assert.Contains("[url] https://studio.example/privacy", Run("LoadingGame.OpenPrivacyPolicy"));
         ToMainMenu();
@@ -40,7 +40,7 @@ public class LoadingTests : GameTest
     }
 
     [Fact]
-    public void J20_ads_follow_consent_banner_settings_fallbacks_and_removal()
+    public void ads_follow_consent_banner_settings_fallbacks_and_removal()
     {
         Assert.Contains("[ad] banner SmartBanner at Top", Printed);
         // The first start's requests are made before any choice, under the default consent.

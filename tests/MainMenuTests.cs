@@ -13,7 +13,7 @@ public class MainMenuTests : GameTest
     static float Scale(string name) => Find(name).transform.localScale.x;
 
     [Fact]
-    public void J3_panels_slide_and_dialogs_open_and_close_by_scaling()
+    public void panels_slide_and_dialogs_open_and_close_by_scaling()
     {
         Run("MainMenu.OnMainMenuPlayButtonClicked", "wait 1");
         Assert.Equal(0, X("BusSelectionPanel"));
@@ -36,7 +36,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J4_the_stand_cycles_the_buses_with_their_stats_and_locks()
+    public void the_stand_cycles_the_buses_with_their_stats_and_locks()
     {
         Assert.True(Find("Bus1").activeSelf);
         Assert.Equal("40%", Text("PowerText"));
@@ -58,7 +58,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J5_a_bus_is_bought_only_with_enough_coins_and_stays_bought()
+    public void a_bus_is_bought_only_with_enough_coins_and_stays_bought()
     {
         Run("MainMenu.OnRightArrowButtonClicked", "MainMenu.OnBuyButtonClicked", "wait 1");
         Assert.Equal(300, Y("NotEnoughCashNotification"));
@@ -82,7 +82,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J6_unlocked_levels_open_the_furthest_glows_and_play_loads_the_game()
+    public void unlocked_levels_open_the_furthest_glows_and_play_loads_the_game()
     {
         PlayerPrefs.SetInt("Level2" + GameUtils.TAG_IS_LOCKED, 0);
         Restart();
@@ -100,7 +100,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J7_graphics_and_sound_settings_are_applied_and_remembered()
+    public void graphics_and_sound_settings_are_applied_and_remembered()
     {
         Assert.Equal(1, QualitySettings.GetQualityLevel());
         Run("MainMenu.OnHighGraphicsButtonClick");
@@ -125,7 +125,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J8_a_rewarded_video_pays_100_coins_and_counts_the_view()
+    public void a_rewarded_video_pays_100_coins_and_counts_the_view()
     {
         Assert.Contains("[ad] rewarded video", Run("MainMenu.OnGetFreeCoinsButtonClick", "wait 1"));
         Assert.Equal("200", Text("CoinsText"));
@@ -135,7 +135,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J9_purchases_are_declined_unless_the_store_pays()
+    public void purchases_are_declined_unless_the_store_pays()
     {
         foreach (string buy in new[] { "OnRemoveAdsButtonClick", "BuyCashBundleOne", "BuyCashBundleTwo", "BuyCashBundleThree" })
         {
@@ -171,7 +171,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J10_links_share_and_exit()
+    public void links_share_and_exit()
     {
         string printed = Run("MainMenu.OnMoreGamesButtonClicked", "MainMenu.OnRateUsButtonClicked", "MainMenu.OnShareButtonClick");
         Assert.Contains("[url] https://play.google.com/store/apps/dev?id=", printed);
@@ -183,7 +183,7 @@ public class MainMenuTests : GameTest
     }
 
     [Fact]
-    public void J11_notifications_slide_in_and_all_slide_out_two_seconds_later()
+    public void notifications_slide_in_and_all_slide_out_two_seconds_later()
     {
         MainMenu.Instance.ShowNotificationMsgFromTop(MainMenu.Instance.AdNotAvailableNotification);
         Run("wait 0.5");

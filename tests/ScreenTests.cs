@@ -7,7 +7,7 @@ public class ScreenTests : GameTest
     static bool Active(string name) => Find(name).activeSelf;
 
     [Fact]
-    public void J12_level_selection_shows_the_list_of_the_mode_and_selects_and_plays()
+    public void level_selection_shows_the_list_of_the_mode_and_selects_and_plays()
     {
         PlayerPrefs.SetInt("Level2" + GameUtils.TAG_IS_LOCKED, 0);
         PlayerPrefs.SetInt("Level1" + GameUtils.TAG_EARNED_STARS, 3);
@@ -58,7 +58,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J21_the_camera_orbits_the_bus_faster_while_dragged_and_zooms_in()
+    public void the_camera_orbits_the_bus_faster_while_dragged_and_zooms_in()
     {
         ToMainMenu();
         Transform camera = Camera.main.transform;
@@ -79,7 +79,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J22_a_scaling_zone_sets_the_entering_object_scale()
+    public void a_scaling_zone_sets_the_entering_object_scale()
     {
         GameObject zone = new GameObject("Zone");
         zone.AddComponent<LevelScaling>().ScaleValue = 2f;
@@ -94,7 +94,7 @@ public class ScreenTests : GameTest
     }
 
     [Fact]
-    public void J23_a_vehicle_transform_travels_as_52_bytes_and_back()
+    public void a_vehicle_transform_travels_as_52_bytes_and_back()
     {
         VehicleTransform item = new VehicleTransform
         {
